@@ -39,6 +39,7 @@ public class CanvasMain : MonoBehaviour {
 	
 	
 	private int countButtonSavePress;
+	private AudioClip soundTrack;
 	
 	// Use this for initialization
 	void Start () {
@@ -51,6 +52,7 @@ public class CanvasMain : MonoBehaviour {
 		OnOffSplashScreen(true);
 
 		
+		soundTrack = GetComponent<AudioSource>().clip;
 		if (!global.GetComponent<GlobalControl>().musicOn) {
 			GetComponent<AudioSource>().clip = null;
 		}
@@ -186,6 +188,7 @@ public class CanvasMain : MonoBehaviour {
 			textMusic.text = "MUSIC ON";
 		} else {
 			global.GetComponent<GlobalControl>().musicOn = true;
+			GetComponent<AudioSource>().clip = soundTrack;
 			GetComponent<AudioSource>().enabled = true;
 			textMusic.text = "MUSIC OFF";
 		}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>On the object tagged Portal: brings the stage's zombies.</summary>
+public class CreateZombie : MonoBehaviour {
+
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>The lightning blind effect; lvDark is its strength.</summary>
+public class DarkControl : MonoBehaviour {
+	public int lvDark;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>Removes its object timeOn seconds after it starts.</summary>
+public class DestroyObject : MonoBehaviour {
+	public float timeOn;
+}
