@@ -11,7 +11,7 @@ public static class MainScene {
 
 	public static GameObject Make(string name, Transform parent = null, string tag = null) {
 		var go = new GameObject(name);
-		if (parent != null) go.transform.SetParent(parent);
+		if (parent != null) go.transform.SetParent(parent, false);
 		if (tag != null) go.tag = tag;
 		return go;
 	}

@@ -42,7 +42,14 @@ namespace UnityEngine {
 		public int childCount { get { return children.Count; } }
 
 		/// <summary>Keeps the world position and scale, as the engine does.</summary>
-		public void SetParent(Transform newParent) {
+		public void SetParent(Transform newParent) { SetParent(newParent, true); }
+		/// <summary>Without worldPositionStays the local position and scale are kept instead.</summary>
+		public void SetParent(Transform newParent, bool worldPositionStays) {
+			if (!worldPositionStays) {
+				SetParentLocal(newParent);
+				gameObject.AwakeHierarchy();
+				return;
+			}
 			Vector3 world = position, worldScale = lossyScale;
 			SetParentLocal(newParent);
 			position = world;
