@@ -78,7 +78,7 @@ public static class MainScene {
 	}
 
 	/// <summary>A zombie that walks on the ground, its feet and sight points as children.</summary>
-	static GameObject Walker(string name) {
+	public static GameObject Walker(string name) {
 		GameObject z = Engine.Prefab(Make(name));
 		ZombiesControl c = z.AddComponent<ZombiesControl>();
 		c.groundCheck = Make("GroundCheck", z.transform).transform;

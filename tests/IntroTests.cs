@@ -6,17 +6,6 @@ using Xunit;
 public class IntroTests : World {
 	GameObject Prefab(string name) { return Engine.Prefab(Make(name)); }
 
-	GameObject Zombie(string name) {
-		GameObject z = Prefab(name);
-		z.AddComponent<Animator>();
-		ZombiesControl c = z.AddComponent<ZombiesControl>();
-		c.groundCheck = Make("GroundCheck", z.transform).transform;
-		c.sightPointA = Make("SightA", z.transform).transform;
-		c.sightPointB = Make("SightB", z.transform).transform;
-		Make("BoxCol", z.transform).AddComponent<BoxCollider2D>().isTrigger = true;
-		return z;
-	}
-
 	/// <summary>The objects of the scene IntroGame that CanvasIntro, MainCharControl and SightPlayerControl use.</summary>
 	CanvasIntro Scene() {
 		Make("MainCamera", null, "MainCamera").AddComponent<Camera>();
@@ -66,8 +55,8 @@ public class IntroTests : World {
 		intro.spark = Prefab("Spark");
 		intro.groupItem = Prefab("GroupItem");
 		intro.fireworks = Prefab("Fireworks");
-		intro.zombiePrefab1 = Zombie("SmallZombie");
-		intro.zombiePrefab2 = Zombie("Zombie");
+		intro.zombiePrefab1 = MainScene.Walker("SmallZombie");
+		intro.zombiePrefab2 = MainScene.Walker("Zombie");
 		return intro;
 	}
 
