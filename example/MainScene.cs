@@ -86,6 +86,8 @@ public static class MainScene {
 		c.sightPointA = Make("SightA", z.transform).transform;
 		c.sightPointB = Make("SightB", z.transform).transform;
 		c.sightPointB.localPosition = new Vector3(-1, 0, 0);
+		c.render = Make("Render", z.transform);
+		c.effectStupid = Make("EffectStupid", z.transform);
 		c.boxCol = Make("BoxCol", z.transform);
 		c.boxCol.AddComponent<BoxCollider2D>().isTrigger = true;
 		c.whatIsGround = 1 << GroundLayer;

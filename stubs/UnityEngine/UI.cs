@@ -57,7 +57,9 @@ namespace UnityEngine.UI {
 	public class Button : Selectable { }
 
 	public class Scrollbar : Selectable {
-		public float value;
+		float position;
+		/// <summary>Kept between 0 and 1, as the engine's.</summary>
+		public float value { get { return position; } set { position = Mathf.Clamp01(value); } }
 	}
 
 	public class ScrollRect : EventSystems.UIBehaviour {
