@@ -90,16 +90,17 @@ public class MovieControl : MonoBehaviour
         }
         
 
-        // A new pot every 0.7 s for kind 0 and every 0.4 s otherwise.
+        // A new pot every 0.7 s for kind 0 and every 0.4 s otherwise, until all 48 plants are
+        // shown.
         if(kind == 0)
         {
-            Invoke("CreatePlant", 0.7f);
             STT = STT + 1;
+            if (STT < 48) Invoke("CreatePlant", 0.7f);
         }
         else
         {
-            Invoke("CreatePlant", 0.4f);
             STT = STT - 1;
+            if (STT >= 0) Invoke("CreatePlant", 0.4f);
         }
         
     }
