@@ -36,7 +36,7 @@ public class BackGroundChoosePlantControl : MonoBehaviour
         global = GameObject.FindGameObjectWithTag("Global");
         // This has to fill listZombie before the delayed DelayCreateZombie reads it one second
         // later.
-        CreateZombieControl(global.GetComponent<GlobalControl>().mainStage);
+        listZombie = CreateZombieControl(global.GetComponent<GlobalControl>().mainStage);
         Invoke("DelayCreateZombie", 1f);
 
         // Remainder 0 gives the night palette and 2 gives the day palette. Remainder 1 keeps the
@@ -89,10 +89,11 @@ public class BackGroundChoosePlantControl : MonoBehaviour
 
     /// <summary>
     /// lv is the main stage number. Every value must stay below the length of listZombiePrefab
-    /// (18); the highest index used is 17.
+    /// (18); the highest index used is 17. CreateZombie brings the same line-up into the battle.
     /// </summary>
-    void CreateZombieControl(int lv)
+    public static int[] CreateZombieControl(int lv)
     {
+        int[] listZombie = new int[7];
         switch (lv)
         {
             case 1:
@@ -213,6 +214,7 @@ public class BackGroundChoosePlantControl : MonoBehaviour
                 listZombie = new int[7] { 6, 17, 4, 3, 2, 15, 8 };
                 break;
         }
+        return listZombie;
     }
 
 }

@@ -28,7 +28,7 @@ public class RocketMiniControl : MonoBehaviour {
     {
         fall = true;
         rgbd.velocity = new Vector2(0, 0);
-        transform.position = Vector3.MoveTowards(transform.position, new Vector2(gameObject.GetComponentInParent<RocketControl>().posAttack.position.x, gameObject.GetComponentInParent<RocketControl>().posAttack.position.x + 10), 10000);
+        transform.position = Vector3.MoveTowards(transform.position, new Vector2(gameObject.GetComponentInParent<RocketControl>().posAttack.position.x, gameObject.GetComponentInParent<RocketControl>().posAttack.position.y + 10), 10000);
         //rotate the transform
         gameObject.GetComponent<Transform>().Rotate(new Vector3(0, 0, 180));
         rgbd.gravityScale = 1;

@@ -207,15 +207,15 @@ public class ZombiesControl : MonoBehaviour
             {
                 curSpeed = speed;
             }
-            // Both branches move towards negative x when speed is positive; negative speed flips
-            // both direction and sign, so the net move is towards positive x.
+            // Positive speed moves towards negative x; a mirrored zombie's negative speed moves it
+            // towards positive x at the same pace.
             if (curSpeed > 0)
             {
                 transform.Translate(Vector3.left * Time.deltaTime * curSpeed);
             }
             else
             {
-                transform.Translate(Vector3.right * Time.deltaTime * curSpeed);
+                transform.Translate(Vector3.right * Time.deltaTime * -curSpeed);
             }
         }
 
@@ -323,6 +323,16 @@ public class ZombiesControl : MonoBehaviour
         }
     }
 
+
+    // A zombie that reaches the house door gets in, and the stage is lost.
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        if (other.gameObject.name == "Door1" && !openedDoor && !isDied)
+        {
+            ZombieOpenDoor();
+            canvas.GetComponent<CanvasControl>().LoseStage(gameObject);
+        }
+    }
 
     public void ZombieOpenDoor()
     {

@@ -25,6 +25,12 @@ public class MainMenuTests : World {
 		float x = gardener.transform.position.x;
 		Engine.Run(1);
 		Assert.True(gardener.transform.position.x < x - 1, "the gardener walks in from the right");
+
+		Engine.Run(7);
+		ZombiesControl mirrored = System.Array.Find(Object.FindObjectsOfType<ZombiesControl>(), z => z.transform.localScale.x < 0);
+		x = mirrored.transform.position.x;
+		Engine.Run(1);
+		Assert.True(mirrored.transform.position.x > x + 1, "from the left the zombie follows the gardener to the right");
 	}
 
 	[Fact]

@@ -45,7 +45,9 @@ namespace UnityEngine.UI {
 
 	public class Image : MaskableGraphic {
 		public Sprite sprite;
-		public float fillAmount = 1;
+		float fill = 1;
+		/// <summary>Kept between 0 and 1, as the engine's.</summary>
+		public float fillAmount { get { return fill; } set { fill = Mathf.Clamp01(value); } }
 		public bool fillClockwise = true;
 	}
 
