@@ -1,0 +1,104 @@
+using System.IO;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>J11: a training stage of plant 0 (shoot straight at targets coming down), as the scene Training joins it.</summary>
+public class TrainingTests : BattleScene {
+	CanvasTrainingStageControl Training() {
+		GlobalControl global = MainScene.BuildGlobal();
+		global.IDTutorial = 33;
+		global.IDPlantTraining = 0;
+		global.IDTrainingStage = 1;
+		global.ListBonusReceived[0] = 1;
+		global.gold = 1000;
+		Make("MainCamera", null, "MainCamera").AddComponent<Camera>();
+		GameObject ground = Make("Ground", null, "Ground");
+		ground.transform.position = new Vector3(0, -18, 0);
+		ground.AddComponent<BoxCollider2D>().size = new Vector2(60, 2);
+
+		GameObject canvasObject = Make("CanvasTraining", null, "Canvas");
+		canvasObject.AddComponent<AudioSource>();
+		CanvasTrainingStageControl training = canvasObject.AddComponent<CanvasTrainingStageControl>();
+		training.box = Make("Box");
+		training.box.transform.position = new Vector3(-8, -15.5f, 0);
+		training.posPlantA = training.box.transform;
+		training.layerZombie = Make("LayerZombie", training.box.transform);
+		training.layerZombie.transform.localPosition = new Vector3(1, 0, 0);
+		training.layerZombie.layer = 10;
+		training.layerZombie.AddComponent<BoxCollider2D>().isTrigger = true;
+		training.layerZombie.SetActive(false);
+		training.pot = Engine.Prefab(Make("Pot"));
+		training.listPlant[0] = ShootingPlant(0);
+		GameObject target = Engine.Prefab(Make("TargetA", null, "Target"));
+		target.AddComponent<BoxCollider2D>().isTrigger = true;
+		target.AddComponent<Animation>();
+		TargetTraningControl control = target.AddComponent<TargetTraningControl>();
+		control.spriteTarget = Make("Sprite", target.transform);
+		control.spriteTarget.AddComponent<SpriteRenderer>();
+		control.effectStun = Make("Stun", target.transform);
+		control.effectStupid = Make("Stupid", target.transform);
+		training.targetA = target;
+		training.listShootBar[0] = Element("ShootBar", canvasObject.transform);
+		training.listShootBar[0].tag = "Player";
+		training.listShootBar[0].SetActive(false);
+		training.textPaintedSkill = Engine.Prefab(Element("Painted"));
+		training.listAudioObject = new AudioClip[14];
+		training.startBoard = Make("StartBoard", canvasObject.transform);
+		training.startBoard.AddComponent<Animation>();
+		Fill(training);
+		foreach (GameObject hidden in new[] { training.endBoard, training.menuBoard, training.quitBoard, training.panel, training.panelSkill }) hidden.SetActive(false);
+		Fill(Make("BackGround").AddComponent<BackGroundTrainingControl>());
+		return training;
+	}
+
+	[Fact]
+	public void ShotsScoreUntilTimeOutAndOnlyTheNewBonusIsPaid() {
+		CanvasTrainingStageControl training = Training();
+		GlobalControl global = Global;
+		Engine.Step();
+		Assert.True(training.startBoard.activeSelf);
+		Assert.Equal("0 / 50", training.score.text);
+		training.HideStartBoard();
+		Engine.Run(1.5f);
+		Assert.Null(GameObject.Find("StartBoard"));
+		Assert.Equal("Time: 98", training.time.text);
+
+		training.PlantMoveUp(true);
+		Engine.Run(0.5f);
+		training.PlantMoveUp(false);
+		Assert.Equal(-14.8f, training.box.transform.position.y, 1);
+
+		AttackForwardControl plant = GameObject.Find("Plant0(Clone)").GetComponent<AttackForwardControl>();
+		for (int shot = 0; shot < 20 && training.curScore == 0; shot++) {
+			Assert.True(Engine.RunUntil(() => training.buttonShoot.enabled, 3));
+			training.HoldEnter();
+			Engine.Run(0.2f);
+			training.HoldExit();
+			Assert.False(training.buttonShoot.enabled);
+			Assert.InRange(plant.vBullet, 37 + 150, 37 + 210);
+		}
+		Assert.True(training.curScore > 0, "a target shot down scores its endurance");
+
+		training.OpenMenu();
+		Engine.Run(2);
+		Assert.Equal(0, Time.deltaTime);
+		string paused = training.time.text;
+		training.BackToGame();
+		Engine.Run(1);
+		Assert.NotEqual(paused, training.time.text);
+
+		Assert.True(Engine.RunUntil(() => training.endBoard.activeSelf, 100), "the stage ends at time out");
+		Engine.Run(8);
+		int bonus = training.bonusReceivedWhenWin;
+		Assert.True(bonus > 1);
+		Assert.Equal(bonus - 1, training.bonusCanReceive);
+		training.NextGame();
+		Engine.Run(0.5f);
+		Assert.Equal(1000 + bonus - 1, global.gold);
+		Assert.Equal(bonus, global.ListBonusReceived[0]);
+		Assert.Equal((int)training.curScore, global.ListHighScoreTrainingStage[0]);
+		Assert.Equal(new[] { "ChoosePlantTraining" }, Engine.LoadedScenes);
+		Assert.True(File.Exists(SaveFile));
+	}
+}
