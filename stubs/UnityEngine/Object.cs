@@ -98,6 +98,11 @@ namespace UnityEngine {
 				for (int i = 0; i < a.Length; i++) copy.SetValue(Remap(a.GetValue(i), map), i);
 				return copy;
 			}
+			if (value is IDictionary dictionary) {
+				IDictionary copy = (IDictionary)Activator.CreateInstance(value.GetType());
+				foreach (DictionaryEntry entry in dictionary) copy[entry.Key] = entry.Value;
+				return copy;
+			}
 			if (value is IList list && value.GetType().IsGenericType) {
 				IList copy = (IList)Activator.CreateInstance(value.GetType());
 				foreach (object item in list) copy.Add(Remap(item, map));
@@ -202,7 +207,9 @@ namespace UnityEngine {
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
+		/// <summary>Calls the method on every script of this object, as the engine does; an inactive object hears nothing.</summary>
 		public void SendMessage(string methodName, object value, SendMessageOptions options) {
+			if (!activeInHierarchy) return;
 			bool received = false;
 			foreach (Component c in Live()) {
 				if (c is MonoBehaviour m && m.Call(methodName, value, true)) received = true;
