@@ -173,7 +173,7 @@ public class BattleScene : World {
 		canvas.listAudioControl = new AudioClip[14];
 		canvas.maxWater = 50;
 		canvas.curWater = 50;
-		canvas.listAward.Add(1);
+		for (int i = 0; i < 37; i++) canvas.listAward.Add(1);
 		for (int i = 0; i < 8; i++) {
 			GameObject button = Element("Card" + i, stage1.transform);
 			PlantCardInStageControl c = button.AddComponent<PlantCardInStageControl>();

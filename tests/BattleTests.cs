@@ -74,12 +74,21 @@ public class BattleTests : BattleScene {
 	public void AZombieAtTheDoorLosesTheStageAndZombiesCarryTheHouseOut() {
 		Battle();
 		Engine.Run(13);
+		GameObject camera = GameObject.FindGameObjectWithTag("MainCamera");
+		DragCameraControl drag = camera.GetComponent<DragCameraControl>();
+		drag.Drag(2);
+		Assert.Equal(-2, camera.transform.position.x, 3);
+		drag.Drag(-20);
+		Assert.Equal(drag.maxX, camera.transform.position.x, 3);
+		drag.Drag(8);
 		ZombiesControl zombie = Object.FindObjectsOfType<ZombiesControl>()[0];
 		Assert.True(Engine.RunUntil(() => canvas.GetComponent<LoseGameControl>().enabled, 20), "the zombie walks into the house");
 		Assert.True(zombie.openedDoor);
 		Assert.False(gardener.gameObject.activeSelf);
-		GameObject camera = GameObject.FindGameObjectWithTag("MainCamera");
-		Assert.Same(zombie.gameObject, camera.GetComponent<DragCameraControl>().posNewZombie);
+		Assert.Same(zombie.gameObject, drag.posNewZombie);
+		float x = camera.transform.position.x;
+		drag.Drag(2);
+		Assert.Equal(x, camera.transform.position.x);
 		Engine.Run(2);
 		Assert.True(camera.transform.position.x < -3, "the camera goes to the door");
 
