@@ -29,8 +29,11 @@ public class BattleTests : BattleScene {
 		Assert.Equal(1, Global.IDNewPlant);
 		Assert.Equal(2, Global.mainStage);
 		Assert.Equal(48, Global.ListSlotIsChosing[0]);
+		GameObject trophy = GameObject.Find("Plant1(Clone)");
+		float y = trophy.transform.position.y;
 		Engine.Run(2.5f);
 		Assert.True(canvas.winBoard.activeSelf);
+		Assert.True(trophy.transform.position.y > y + 1, "the reward rises with the camera");
 
 		canvas.NextStage();
 		Engine.Run(0.5f);
