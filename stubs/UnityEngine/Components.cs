@@ -39,20 +39,16 @@ namespace UnityEngine {
 	}
 
 	public class Animation : Behaviour {
-		public string lastPlayed;
-		public bool Play() { return true; }
-		public bool Play(string animation) { lastPlayed = animation; return true; }
+		public bool Play(string animation) { return true; }
 	}
 
-	/// <summary>Keeps what it was told to play; no sound is made.</summary>
+	/// <summary>Holds its clip; no sound is made.</summary>
 	public class AudioSource : Behaviour {
 		public AudioClip clip;
 		public bool loop;
-		public bool isPlaying { get; private set; }
-		public AudioClip lastOneShot;
-		public void Play() { isPlaying = clip != null; }
-		public void Stop() { isPlaying = false; }
-		public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { lastOneShot = clip; }
+		public void Play() { }
+		public void Stop() { }
+		public void PlayOneShot(AudioClip clip) { }
+		public void PlayOneShot(AudioClip clip, float volumeScale) { }
 	}
 }

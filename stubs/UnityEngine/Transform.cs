@@ -35,11 +35,9 @@ namespace UnityEngine {
 		}
 		static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
 		public Quaternion rotation { get { return rot; } set { rot = value; } }
-		public Vector3 eulerAngles { get { return rot.eulerAngles; } }
 
 		public Transform parent { get { return parentTransform; } set { SetParent(value); } }
 		public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
-		public int childCount { get { return children.Count; } }
 
 		/// <summary>Keeps the world position and scale, as the engine does.</summary>
 		public void SetParent(Transform newParent) { SetParent(newParent, true); }
@@ -102,7 +100,6 @@ namespace UnityEngine {
 			}
 			return t;
 		}
-		public Transform Find(string n) { return FindChild(n); }
 
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 	}

@@ -51,9 +51,7 @@ namespace UnityEngine.UI {
 		public bool fillClockwise = true;
 	}
 
-	public class Selectable : EventSystems.UIBehaviour {
-		public bool interactable = true;
-	}
+	public class Selectable : EventSystems.UIBehaviour { }
 
 	/// <summary>Clicks come from the host, which calls the method the scene wires to the button.</summary>
 	public class Button : Selectable { }
