@@ -67,10 +67,12 @@ namespace UnityEngine {
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Physics2D.Step(Time.deltaTime);
-			foreach (MonoBehaviour m in Behaviours()) {
+			// Behaviours that come in during Start are not started, so the same list serves Update.
+			List<MonoBehaviour> behaviours = Behaviours();
+			foreach (MonoBehaviour m in behaviours) {
 				if (!m.started && m.awoken && Running(m)) { m.started = true; m.Call("Start", null, false); }
 			}
-			foreach (MonoBehaviour m in Behaviours()) {
+			foreach (MonoBehaviour m in behaviours) {
 				if (m.started && Running(m)) m.Call("Update", null, false);
 			}
 			List<Invocation> due = invokes.FindAll(i => i.due <= Time.time);
@@ -88,18 +90,16 @@ namespace UnityEngine {
 				destroys.Remove(d);
 				if (d.Key) d.Key.DestroyNow();
 			}
-			invokes.RemoveAll(i => i.target.destroyed);
 			if (pendingScene != null) {
 				string scene = pendingScene;
 				pendingScene = null;
 				foreach (GameObject go in objects.ToArray()) {
 					if (!go.destroyed && go.transform.parent == null && !go.keptOnLoad) go.DestroyNow();
 				}
-				invokes.RemoveAll(i => i.target.destroyed);
-				coroutines.RemoveAll(c => c.owner.destroyed);
 				LoadedScenes.Add(scene);
 				if (SceneBuilder != null) SceneBuilder(scene);
 			}
+			invokes.RemoveAll(i => i.target.destroyed);
 		}
 
 		/// <summary>Runs frames for the given real time.</summary>
