@@ -64,15 +64,13 @@ public static class MainScene {
 	/// <summary>The gardener as the parade uses it: body, render and sight.</summary>
 	static GameObject Gardener() {
 		GameObject g = Engine.Prefab(Make("Gardener", null, "Player"));
-		Make("Render", g.transform);
-		Make("Sight", g.transform);
 		g.AddComponent<Rigidbody2D>();
 		g.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
 		g.AddComponent<Animator>();
 		g.AddComponent<AudioSource>();
 		MainCharControl c = g.AddComponent<MainCharControl>();
-		c.render = g.transform.FindChild("Render").gameObject;
-		c.Sight = g.transform.FindChild("Sight").gameObject;
+		c.render = Make("Render", g.transform);
+		c.Sight = Make("Sight", g.transform);
 		c.maxSpeed = 2;
 		return g;
 	}

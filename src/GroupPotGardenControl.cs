@@ -25,13 +25,14 @@ public class GroupPotGardenControl : MonoBehaviour {
 		GameObject chosenPot = GameObject.FindGameObjectWithTag ("ChosenPot");
 		GameObject buttonWater = canvas.GetComponent<CanvasGardenControl> ().buttonWater;
 		int wait = global.GetComponent<GlobalControl> ().ListDateWaterGarden [chosenPot.GetComponent<PotGardenControl> ().IDPot] - (int)global.GetComponent<GlobalControl> ().timeRemaining;
-		if (chosenPot.GetComponent<PotGardenControl> ().plantChild == null || wait > 0) {
+		bool waiting = chosenPot.GetComponent<PotGardenControl> ().plantChild != null && wait > 0;
+		if (chosenPot.GetComponent<PotGardenControl> ().plantChild == null || waiting) {
 			buttonWater.GetComponent<Image> ().color = new Color (1, 1, 1, 0.5f);
 		} else {
 			buttonWater.GetComponent<Image> ().color = new Color (1, 1, 1, 1);
 		}
 		// a wait of 90 s shows "2 min"
-		buttonWater.GetComponentInChildren<Text> ().text = chosenPot.GetComponent<PotGardenControl> ().plantChild != null && wait > 0 ? (wait + 59) / 60 + " min" : "";
+		buttonWater.GetComponentInChildren<Text> ().text = waiting ? (wait + 59) / 60 + " min" : "";
 	}
 
 	/// <summary>
