@@ -554,7 +554,10 @@ public class ZombiesControl : MonoBehaviour
                 child.Play("BlueFlash");
             }
         }
-        canvas.GetComponent<AudioSource>().PlayOneShot(canvas.GetComponent<CanvasControl>().listAudioZombie[2], 1.0f);
+        if (canvas.GetComponent<CanvasControl>() != null)//if it's main scene
+        {
+            canvas.GetComponent<AudioSource>().PlayOneShot(canvas.GetComponent<CanvasControl>().listAudioZombie[2], 1.0f);
+        }
         // Unlike slow and stun, ResetIce has no pending-call check, so an earlier freeze's timer
         // can end a later one early.
         Invoke("ResetIce", 15.0f);

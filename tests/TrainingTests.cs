@@ -3,13 +3,14 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>J11: a training stage of plant 0 (shoot straight at targets coming down), as the scene Training joins it.</summary>
+/// <summary>J11: a training stage (stage 1: shoot straight at targets coming down), as the scene Training joins it.</summary>
 public class TrainingTests : BattleScene {
-	CanvasTrainingStageControl Training() {
+	/// <summary>The scene Training; the stage's own objects go in before the blanks.</summary>
+	CanvasTrainingStageControl Training(int stage = 1, int plant = 0, System.Action<CanvasTrainingStageControl> stageObjects = null) {
 		GlobalControl global = MainScene.BuildGlobal();
 		global.IDTutorial = 33;
-		global.IDPlantTraining = 0;
-		global.IDTrainingStage = 1;
+		global.IDPlantTraining = plant;
+		global.IDTrainingStage = stage;
 		global.ListBonusReceived[0] = 1;
 		global.gold = 1000;
 		Make("MainCamera", null, "MainCamera").AddComponent<Camera>();
@@ -29,7 +30,7 @@ public class TrainingTests : BattleScene {
 		training.layerZombie.AddComponent<BoxCollider2D>().isTrigger = true;
 		training.layerZombie.SetActive(false);
 		training.pot = Engine.Prefab(Make("Pot"));
-		training.listPlant[0] = ShootingPlant(0);
+		training.listPlant[plant] = ShootingPlant(plant);
 		GameObject target = Engine.Prefab(Make("TargetA", null, "Target"));
 		target.AddComponent<BoxCollider2D>().isTrigger = true;
 		target.AddComponent<Animation>();
@@ -46,6 +47,7 @@ public class TrainingTests : BattleScene {
 		training.listAudioObject = new AudioClip[14];
 		training.startBoard = Make("StartBoard", canvasObject.transform);
 		training.startBoard.AddComponent<Animation>();
+		if (stageObjects != null) stageObjects(training);
 		Fill(training);
 		foreach (GameObject hidden in new[] { training.endBoard, training.menuBoard, training.quitBoard, training.panel, training.panelSkill }) hidden.SetActive(false);
 		Fill(Make("BackGround").AddComponent<BackGroundTrainingControl>());
@@ -100,5 +102,48 @@ public class TrainingTests : BattleScene {
 		Assert.Equal((int)training.curScore, global.ListHighScoreTrainingStage[0]);
 		Assert.Equal(new[] { "ChoosePlantTraining" }, Engine.LoadedScenes);
 		Assert.True(File.Exists(SaveFile));
+	}
+
+	[Fact]
+	public void TheIceCreamSkillFreezesAnEnemyOfStageFiveThatMovesAgainWhenTheIceWearsOff() {
+		CanvasTrainingStageControl training = Training(5, 26, t => {
+			t.box.layer = 9;
+			t.box.AddComponent<BoxCollider2D>();
+			GameObject ice = Engine.Prefab(Make("IceArea"));
+			ice.AddComponent<BoxCollider2D>().size = new Vector2(40, 10);
+			ice.GetComponent<BoxCollider2D>().isTrigger = true;
+			ice.AddComponent<AudioSource>();
+			ice.AddComponent<AddIceControl>().icePrefab = Engine.Prefab(Make("Ice"));
+			t.listPlant[26].AddComponent<IceCreamControl>().iceArea = ice;
+			for (int i = 0; i < 5; i++) {
+				t.listBoxEnemy[i] = Make("BoxEnemy" + i);
+				t.listBoxEnemy[i].transform.position = new Vector3(4, -17 + 2 * i, 0);
+				t.listBoxEnemy[i].layer = 8;
+				t.listBoxEnemy[i].AddComponent<BoxCollider2D>().size = new Vector2(2, 2);
+			}
+			t.shitZombie = Zombie("ShitZombie");
+			t.shitZombie.GetComponent<ZombiesControl>().sightPointB.localPosition = new Vector3(-14, -4, 0);
+			ZombieAttackBoundControl shooter = t.shitZombie.AddComponent<ZombieAttackBoundControl>();
+			shooter.spawnPoint = t.shitZombie.GetComponent<ZombiesControl>().sightPointA;
+			shooter.minX = shooter.maxX = 50;
+			t.shitBullet = Engine.Prefab(Make("ShitBullet", null, "BulletZombie"));
+			t.shitBullet.AddComponent<Rigidbody2D>().gravityScale = 0;
+			t.shitBullet.AddComponent<CircleCollider2D>().isTrigger = true;
+			t.shitBullet.AddComponent<Animator>();
+			t.shitBullet.AddComponent<ZombieBulletTrainingControl>();
+			t.listImageSkill = new GameObject[15];
+			t.listTextPaintedSkill = new string[18];
+		});
+		Engine.Step();
+		training.HideStartBoard();
+		Assert.True(Engine.RunUntil(() => Object.FindObjectsOfType<ZombieBulletTrainingControl>().Length > 0, 8), "an enemy shoots back");
+		ZombiesControl enemy = Object.FindObjectsOfType<ZombieBulletTrainingControl>()[0].GetComponentInParent<ZombiesControl>();
+		training.UseSkill();
+		Engine.Run(0.5f);
+		Assert.True(enemy.isFreezing);
+		Assert.Equal(0, enemy.GetComponent<Animator>().speed);
+		Engine.Run(15);
+		Assert.False(enemy.isFreezing);
+		Assert.Equal(1, enemy.GetComponent<Animator>().speed);
 	}
 }
