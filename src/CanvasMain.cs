@@ -55,6 +55,7 @@ public class CanvasMain : MonoBehaviour {
 		soundTrack = GetComponent<AudioSource>().clip;
 		if (!global.GetComponent<GlobalControl>().musicOn) {
 			GetComponent<AudioSource>().clip = null;
+			textMusic.text = "MUSIC ON";
 		}
 		
 		countButtonSavePress = 0;

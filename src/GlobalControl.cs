@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Linq;
 
 /// <summary>
 /// The player's progress, on the object tagged Global beside ReadJson and WriteJson. It lives
@@ -11,7 +12,7 @@ public class GlobalControl : MonoBehaviour {
 	public int[] ListPlantStatus = new int[48];
 	public int[] ListHighScoreTrainingStage = new int[48];
 	public int[] ListBonusReceived = new int[48];
-	public int[] ListPlantCooldown = new int[48];
+	public int[] ListPlantCooldown = Enumerable.Repeat (10, 48).ToArray (); // seconds; the scene's table replaces it
 	public Sprite[] ListSpritePlant = new Sprite[49]; // 48: the lock card
 	// garden: 33 pots, 48 = empty pot
 	public int[] ListPlantsInGarden = new int[33];
@@ -52,9 +53,6 @@ public class GlobalControl : MonoBehaviour {
 	public bool musicOn = true;
 	public bool isWatering;
 
-	public float waterRefillPerSecond = 1;
-	public float waterSpentPerSecond = 40; // one watering lasts 1.5 s and needs more than 60
-
 	void Awake () {
 		// Main builds a Global object each time it loads; only the first one stays.
 		if (GameObject.FindGameObjectWithTag ("Global") != gameObject) {
@@ -64,7 +62,6 @@ public class GlobalControl : MonoBehaviour {
 		DontDestroyOnLoad (gameObject);
 		for (int i = 0; i < 48; i++) {
 			ListStarOfPlant[i] = 1;
-			ListPlantCooldown[i] = 10;
 		}
 		// the first tutorial steps pick these three
 		ListPlantUnlock[0] = ListPlantUnlock[1] = ListPlantUnlock[2] = true;
@@ -81,9 +78,11 @@ public class GlobalControl : MonoBehaviour {
 	void Update () {
 		timeRemaining += Time.deltaTime;
 		if (isWatering) {
-			waterInGarden = Mathf.Max (0, waterInGarden - waterSpentPerSecond * Time.deltaTime);
+			// 40 a second: one watering lasts 1.5 s and needs more than 60
+			waterInGarden = Mathf.Max (0, waterInGarden - Time.deltaTime * 40);
 		} else if (waterInGarden < 600) {
-			waterInGarden = Mathf.Min (600, waterInGarden + waterRefillPerSecond * Time.deltaTime);
+			// 1 a second
+			waterInGarden = Mathf.Min (600, waterInGarden + Time.deltaTime);
 		}
 	}
 }

@@ -18,21 +18,14 @@ public class GroupPotGardenControl : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The water button is dimmed while the chosen pot is empty or must still wait, and its label
-	/// shows the minutes left.
+	/// The water button's label shows the minutes the chosen pot's plant must still wait.
 	/// </summary>
 	public void UpdateDateWater () {
 		GameObject chosenPot = GameObject.FindGameObjectWithTag ("ChosenPot");
-		GameObject buttonWater = canvas.GetComponent<CanvasGardenControl> ().buttonWater;
 		int wait = global.GetComponent<GlobalControl> ().ListDateWaterGarden [chosenPot.GetComponent<PotGardenControl> ().IDPot] - (int)global.GetComponent<GlobalControl> ().timeRemaining;
 		bool waiting = chosenPot.GetComponent<PotGardenControl> ().plantChild != null && wait > 0;
-		if (chosenPot.GetComponent<PotGardenControl> ().plantChild == null || waiting) {
-			buttonWater.GetComponent<Image> ().color = new Color (1, 1, 1, 0.5f);
-		} else {
-			buttonWater.GetComponent<Image> ().color = new Color (1, 1, 1, 1);
-		}
 		// a wait of 90 s shows "2 min"
-		buttonWater.GetComponentInChildren<Text> ().text = waiting ? (wait + 59) / 60 + " min" : "";
+		canvas.GetComponent<CanvasGardenControl> ().buttonWater.GetComponentInChildren<Text> ().text = waiting ? (wait + 59) / 60 + " min" : "";
 	}
 
 	/// <summary>

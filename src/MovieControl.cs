@@ -95,12 +95,18 @@ public class MovieControl : MonoBehaviour
         if(kind == 0)
         {
             STT = STT + 1;
-            if (STT < 48) Invoke("CreatePlant", 0.7f);
+            if (STT < 48)
+            {
+                Invoke("CreatePlant", 0.7f);
+            }
         }
         else
         {
             STT = STT - 1;
-            if (STT >= 0) Invoke("CreatePlant", 0.4f);
+            if (STT >= 0)
+            {
+                Invoke("CreatePlant", 0.4f);
+            }
         }
         
     }

@@ -51,12 +51,16 @@ public class MainMenuTests : World {
 
 	[Fact]
 	public void ChangeMusicFlipsTheSettingAndTheLabelAndGivesTheMusicBack() {
-		GlobalControl global = MainScene.BuildGlobal();
-		global.musicOn = false;
+		GlobalControl saved = MainScene.BuildGlobal();
+		saved.musicOn = false;
+		saved.GetComponent<WriteJson>().SaveData();
+		Engine.Reset();
 		CanvasMain main = MainScene.Build();
+		GlobalControl global = Global;
 		Engine.Run(5);
 		AudioSource music = main.GetComponent<AudioSource>();
 		Assert.Null(music.clip);
+		Assert.Equal("MUSIC ON", main.textMusic.text);
 		main.ChangeMusic();
 		Assert.True(global.musicOn);
 		Assert.Equal("MUSIC OFF", main.textMusic.text);
