@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// On the object tagged Portal: brings the stage's zombies, the line-up the hub previews, one by
 /// one while it is enabled, as the portal's children. A kind seen for the first time is
-/// introduced, and the stage is won once every zombie of it is gone.
+/// introduced, and the stage is won once every zombie of it is gone, unless one got into the
+/// house first (LoseStage enables LoseGameControl).
 /// </summary>
 public class CreateZombie : MonoBehaviour {
 	public GameObject[] listZombiePrefab = new GameObject[18];
@@ -33,7 +34,7 @@ public class CreateZombie : MonoBehaviour {
 				countCreated++;
 				timeNext = timeBetweenZombie;
 			}
-		} else if (!won) {
+		} else if (!won && !canvas.GetComponent<LoseGameControl> ().enabled) {
 			foreach (ZombiesControl zombie in GetComponentsInChildren<ZombiesControl> ()) {
 				if (!zombie.isDied) {
 					return;

@@ -8,6 +8,7 @@ public class BattleTests : BattleScene {
 	[Fact]
 	public void APlantedPlantShootsTheStagesZombiesAndTheStageIsWon() {
 		Battle();
+		portal.timeFirstZombie = 20;
 		Engine.Run(3);
 		PlantIntoThePot();
 		PlantsControl plant = pot.GetComponentInChildren<PlantsControl>();
@@ -76,6 +77,11 @@ public class BattleTests : BattleScene {
 	[Fact]
 	public void AZombieAtTheDoorLosesTheStageAndZombiesCarryTheHouseOut() {
 		Battle();
+		portal.timeBetweenZombie = 0.5f; // close together: the last one in is gone before the portal
+		GameObject stopScare = Make("StopScare", null, "StopScare");
+		stopScare.transform.position = new Vector3(-6, -17, 0);
+		stopScare.AddComponent<BoxCollider2D>().size = new Vector2(2, 4);
+		stopScare.GetComponent<BoxCollider2D>().isTrigger = true;
 		Engine.Run(13);
 		GameObject camera = GameObject.FindGameObjectWithTag("MainCamera");
 		DragCameraControl drag = camera.GetComponent<DragCameraControl>();
@@ -98,9 +104,12 @@ public class BattleTests : BattleScene {
 		LoseGameControl lose = canvas.GetComponent<LoseGameControl>();
 		Assert.True(Engine.RunUntil(() => lose.loseBoard.activeSelf, 8), "the lose board shows");
 		Assert.Null(GameObject.FindGameObjectWithTag("Portal"));
+		Assert.Empty(Object.FindObjectsOfType<ZombiesControl>());
 		Assert.True(Engine.RunUntil(() => GameObject.Find("ZombieCarrying(Clone)") != null, 3), "a zombie carries an item out");
 		Assert.True(GameObject.Find("ZombieCarrying(Clone)").GetComponent<ZombiesControl>().toilet.activeSelf);
 		Assert.NotEqual("", lose.listTextCount[0].text);
+		Assert.Equal(1, Global.mainStage);
+		Assert.False(canvas.winBoard.activeSelf);
 
 		lose.Retry();
 		Engine.Run(0.5f);

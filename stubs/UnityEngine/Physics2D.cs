@@ -156,7 +156,7 @@ namespace UnityEngine {
 			touching = now;
 		}
 
-		/// <summary>Each side hears of the other: the scripts on the collider's object and on its body's object.</summary>
+		/// <summary>Each side hears of the other: the scripts on the collider's object and on its body's object, while active.</summary>
 		static void Send(Collider2D a, Collider2D b, string message) {
 			Tell(a, b, message);
 			Tell(b, a, message);
@@ -168,7 +168,7 @@ namespace UnityEngine {
 			if (body != null && body.gameObject != to.gameObject) receivers.Add(body.gameObject);
 			foreach (GameObject go in receivers) {
 				foreach (MonoBehaviour m in go.GetComponents<MonoBehaviour>()) {
-					if (!m.destroyed) m.Call(message, other, false);
+					if (!m.destroyed && go.activeInHierarchy) m.Call(message, other, false);
 				}
 			}
 		}
