@@ -16,7 +16,7 @@ public class CanvasShopControl : MonoBehaviour
     public Text gold;
     public GameObject questionBoard;
     public Text textQuestionBoard;
-    public AudioClip[] listAudio = new AudioClip[4];
+    public AudioClip[] listAudio = new AudioClip[5];
     bool isPaying = false;
     float goldRemaining;
     float curGold;
@@ -105,9 +105,8 @@ public class CanvasShopControl : MonoBehaviour
             }
             else
             {
-                // The real gold total is written only when the animation finishes. isPaying stays
-                // true until then, so BuyItem ignores clicks meanwhile.
-                global.GetComponent<GlobalControl>().gold = (int)goldRemaining;
+                // The label reaches the gold total written by YesBuy. isPaying stays true until
+                // then, so BuyItem ignores clicks meanwhile.
                 gold.text = "" + (int)goldRemaining;
                 isPaying = false;
             }
@@ -156,6 +155,8 @@ public class CanvasShopControl : MonoBehaviour
         // so the animation always counts down exactly one price.
         goldRemaining = global.GetComponent<GlobalControl>().gold - listPriceItem[IDItemBuying];
         curGold = global.GetComponent<GlobalControl>().gold;
+        // The price is paid with the item, so leaving before the count-down ends saves both.
+        global.GetComponent<GlobalControl>().gold = (int)goldRemaining;
 
         GameObject tmp = Instantiate(onePlus, new Vector2(gold.transform.position.x + 30, gold.transform.position.y - 70), Quaternion.identity);
         tmp.GetComponentInChildren<Image>().sprite = listSpriteItem[IDItemBuying];

@@ -8,7 +8,6 @@ public class ShopTests : World {
 		GameObject canvas = Make("Canvas", null, "Canvas");
 		canvas.AddComponent<AudioSource>();
 		CanvasShopControl shop = canvas.AddComponent<CanvasShopControl>();
-		shop.listAudio = new AudioClip[5];
 		shop.mask = Make("Mask", canvas.transform);
 		shop.mask.AddComponent<ScrollRect>().verticalScrollbar = Make("Scrollbar", canvas.transform).AddComponent<Scrollbar>();
 		shop.onePlus = Engine.Prefab(Element("OnePlus"));
@@ -52,10 +51,12 @@ public class ShopTests : World {
 		Assert.True(global.ListPlantUnlock[13]);
 		Assert.False(global.ListOutfitEquiped[0], "a click while the gold still counts down is ignored");
 
+		shop.BuyItem(0);
+		shop.YesBuy();
 		shop.Back();
 		Engine.Run(0.5f);
 		Assert.Equal(new[] { "ChoosePlant" }, Engine.LoadedScenes);
-		Assert.Contains("\"gold\":4185", System.IO.File.ReadAllText(SaveFile));
+		Assert.Contains("\"gold\":3685", System.IO.File.ReadAllText(SaveFile));
 	}
 
 	[Fact]
