@@ -18,8 +18,8 @@ public class ButtonTutorialControl: MonoBehaviour
 	public void ClickTutorial () {
 
 		// enabled turns false after each step, so repeat clicks are ignored until something
-		// re-enables it.
-		if (enabled == true) 
+		// re-enables it; a click while the next step is still waiting is ignored too.
+		if (enabled == true && !IsInvoking ("ContinuosTutorial")) 
 		{
 			global.GetComponent<GlobalControl> ().IDTutorial++;
 			// The tutorial overlay is found by the Bin tag and hidden.

@@ -132,6 +132,7 @@ public class HubTests : World {
 			Assert.Same(hub.tutorial.transform.FindChild("Back"), card.transform.parent);
 			card.PickPlant();
 			card.GetComponent<ButtonTutorialControl>().ClickTutorial();
+			card.GetComponent<ButtonTutorialControl>().ClickTutorial();
 			Assert.False(hub.tutorial.activeSelf);
 			Engine.Run(step == 1 ? 3 : 1);
 		}
