@@ -20,6 +20,7 @@ public class RainControl : MonoBehaviour {
 	public Transform posF;
 	public int lvRain;
 	bool canFallRock = true;
+	bool canExplode = true;
 	// Use this for initialization
 	void Start () {
 		// Integer Random.Range excludes the upper bound, so this always waits 10 s.
@@ -29,7 +30,11 @@ public class RainControl : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		StartCoroutine (RainExplosion ());
+		// canExplode keeps one splash timer running at a time, as canFallRock does for rocks.
+		if (canExplode == true) {
+			StartCoroutine (RainExplosion ());
+			canExplode = false;
+		}
 		if (canFallRock == true && lvRain > 0) {
 			StartCoroutine (RockFall ());
 			canFallRock = false;
@@ -46,7 +51,7 @@ public class RainControl : MonoBehaviour {
 			}
 		}
 		if (canRotate == 2) {
-			if(rotateZ > 0){
+			if(rotateZ > rd){
 				rainFallPos.GetComponent<Transform>().Rotate (0, 0, -Time.deltaTime);
 				rotateZ -= Time.deltaTime;
 			}else{
@@ -63,6 +68,7 @@ public class RainControl : MonoBehaviour {
 		                                       Random.Range(posC.transform.position.y, posD.transform.position.y)), Quaternion.identity);
 		Instantiate(rainExplosion, new Vector3(Random.Range(posE.transform.position.x, posF.transform.position.x),
 		                                       Random.Range(posE.transform.position.y, posF.transform.position.y)), Quaternion.identity);
+		canExplode = true;
 	}
 	IEnumerator RockFall(){
 		// lvRain is also the wait in seconds, so a higher level drops rocks less often.

@@ -97,6 +97,26 @@ public class BattleAddOnTests : BattleScene {
 	}
 
 	[Fact]
+	public void TheRainSplashesEveryThirdOfASecondAndSwingsToEachNewDirection() {
+		Battle(10);
+		portal.enabled = false;
+		GameObject weather = GameObject.Find("BackGround").GetComponent<BackGroundStageControl>().rain;
+		weather.SetActive(false);
+		weather.AddComponent<AudioSource>().enabled = false;
+		RainControl rain = weather.AddComponent<RainControl>();
+		rain.rainExplosion = Engine.Prefab(Make("Splash"));
+		rain.rainExplosion.AddComponent<SpriteRenderer>();
+		Fill(rain);
+		System.Func<int> splashes = () => System.Array.FindAll(Object.FindObjectsOfType<SpriteRenderer>(), r => r.name == "Splash(Clone)").Length;
+		Engine.Run(3);
+		int before = splashes();
+		Engine.Run(3);
+		Assert.InRange(splashes() - before, 27, 30);
+		Engine.Run(10);
+		Assert.Equal(-3, rain.rotateZ, 0); // the seed's first new direction is -3
+	}
+
+	[Fact]
 	public void TheWindBlowsTheFogAwayAndLightningBlindsByItsLevel() {
 		Battle(9);
 		portal.enabled = false;
