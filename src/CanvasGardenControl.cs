@@ -697,6 +697,12 @@ public class CanvasGardenControl : MonoBehaviour
             {
                 global.GetComponent<GlobalControl>().ListStarPlantGarden[chosenPot.GetComponent<PotGardenControl>().IDPot]++;
                 StartCoroutine(PlantGrowUp(chosenPot.GetComponent<PotGardenControl>().IDPot));
+                // As with the drug, a star above the plant's best raises that best and shows it.
+                if (global.GetComponent<GlobalControl>().ListStarPlantGarden[chosenPot.GetComponent<PotGardenControl>().IDPot] > global.GetComponent<GlobalControl>().ListStarOfPlant[chosenPot.GetComponentInChildren<PlantsControl>().IDPlant])
+                {
+                    global.GetComponent<GlobalControl>().ListStarOfPlant[chosenPot.GetComponentInChildren<PlantsControl>().IDPlant]++;
+                    OpenStarBoard(chosenPot.GetComponentInChildren<PlantsControl>().IDPlant);
+                }
             }
             // The watering state turns on after 0.7 seconds and lasts 1.5 seconds.
             Invoke("BoolWaterTrue", 0.7f);

@@ -62,8 +62,10 @@ public class GardenTests : World {
 		global.timeRemaining = 100;
 		global.ListPlantsInGarden[0] = 1;
 		global.ListStarPlantGarden[0] = 2;
+		global.ListStarOfPlant[1] = 2;
 		global.ListPlantsInGarden[5] = 3;
 		global.ListDateWaterGarden[5] = 5000;
+		global.ListPlantsInGarden[7] = 0;
 		global.award = 2;
 		global.fertilizer = 1;
 		global.growUpDrug = 1;
@@ -91,6 +93,15 @@ public class GardenTests : World {
 		Engine.Run(2.5f);
 		Assert.Equal(1, global.ListTimeWaterGarden[0]);
 
+		garden.GetComponentInChildren<ButtonPotInGardenControl>().ChoosePot(7);
+		garden.Water();
+		Assert.Equal(2, global.ListStarPlantGarden[7]);
+		Assert.Equal(2, global.ListStarOfPlant[0]);
+		Assert.True(garden.starBoard.activeSelf);
+		garden.CloseStarBoard();
+		garden.GetComponentInChildren<ButtonPotInGardenControl>().ChoosePot(0);
+		Engine.Run(3);
+
 		garden.UseFertilizer();
 		Assert.Equal(0, global.fertilizer);
 		Assert.Equal(4, global.ListTimeWaterGarden[0]);
@@ -99,7 +110,7 @@ public class GardenTests : World {
 		Engine.Run(4);
 		Assert.Equal(0, global.growUpDrug);
 		Assert.Equal(star + 1, global.ListStarPlantGarden[0]);
-		Assert.Equal(2, global.ListStarOfPlant[1]);
+		Assert.Equal(star + 1, global.ListStarOfPlant[1]);
 		Assert.True(garden.starBoard.activeSelf);
 		garden.CloseStarBoard();
 
