@@ -33,8 +33,7 @@ public class CactusDamageControl: MonoBehaviour
             other.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
             other.GetComponent<Rigidbody2D>().AddForce(new Vector2(100f, 50f));
             other.GetComponent<CircleCollider2D>().enabled = false;
-            // This destroys the hitbox itself, not the deflected bullet.
-            Destroy(gameObject, 0.6f);
+            Destroy(other.gameObject, 0.6f);
         }
     }
 }

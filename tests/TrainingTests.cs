@@ -104,35 +104,40 @@ public class TrainingTests : BattleScene {
 		Assert.True(File.Exists(SaveFile));
 	}
 
+	/// <summary>Stage 5's enemies on their boxes, each shooting a bullet at the plant's box that they see.</summary>
+	static void Enemies(CanvasTrainingStageControl t) {
+		t.box.layer = 9;
+		t.box.AddComponent<BoxCollider2D>();
+		for (int i = 0; i < 5; i++) {
+			t.listBoxEnemy[i] = Make("BoxEnemy" + i);
+			t.listBoxEnemy[i].transform.position = new Vector3(4, -17 + 2 * i, 0);
+			t.listBoxEnemy[i].layer = 8;
+			t.listBoxEnemy[i].AddComponent<BoxCollider2D>().size = new Vector2(2, 2);
+		}
+		t.shitZombie = Zombie("ShitZombie");
+		t.shitZombie.GetComponent<ZombiesControl>().sightPointB.localPosition = new Vector3(-14, -4, 0);
+		ZombieAttackBoundControl shooter = t.shitZombie.AddComponent<ZombieAttackBoundControl>();
+		shooter.spawnPoint = t.shitZombie.GetComponent<ZombiesControl>().sightPointA;
+		shooter.minX = shooter.maxX = 50;
+		t.shitBullet = Engine.Prefab(Make("ShitBullet", null, "BulletZombie"));
+		t.shitBullet.AddComponent<Rigidbody2D>().gravityScale = 0;
+		t.shitBullet.AddComponent<CircleCollider2D>().isTrigger = true;
+		t.shitBullet.AddComponent<Animator>();
+		t.shitBullet.AddComponent<ZombieBulletTrainingControl>();
+		t.listImageSkill = new GameObject[15];
+		t.listTextPaintedSkill = new string[18];
+	}
+
 	[Fact]
 	public void TheIceCreamSkillFreezesAnEnemyOfStageFiveThatMovesAgainWhenTheIceWearsOff() {
 		CanvasTrainingStageControl training = Training(5, 26, t => {
-			t.box.layer = 9;
-			t.box.AddComponent<BoxCollider2D>();
 			GameObject ice = Engine.Prefab(Make("IceArea"));
 			ice.AddComponent<BoxCollider2D>().size = new Vector2(40, 10);
 			ice.GetComponent<BoxCollider2D>().isTrigger = true;
 			ice.AddComponent<AudioSource>();
 			ice.AddComponent<AddIceControl>().icePrefab = Engine.Prefab(Make("Ice"));
 			t.listPlant[26].AddComponent<IceCreamControl>().iceArea = ice;
-			for (int i = 0; i < 5; i++) {
-				t.listBoxEnemy[i] = Make("BoxEnemy" + i);
-				t.listBoxEnemy[i].transform.position = new Vector3(4, -17 + 2 * i, 0);
-				t.listBoxEnemy[i].layer = 8;
-				t.listBoxEnemy[i].AddComponent<BoxCollider2D>().size = new Vector2(2, 2);
-			}
-			t.shitZombie = Zombie("ShitZombie");
-			t.shitZombie.GetComponent<ZombiesControl>().sightPointB.localPosition = new Vector3(-14, -4, 0);
-			ZombieAttackBoundControl shooter = t.shitZombie.AddComponent<ZombieAttackBoundControl>();
-			shooter.spawnPoint = t.shitZombie.GetComponent<ZombiesControl>().sightPointA;
-			shooter.minX = shooter.maxX = 50;
-			t.shitBullet = Engine.Prefab(Make("ShitBullet", null, "BulletZombie"));
-			t.shitBullet.AddComponent<Rigidbody2D>().gravityScale = 0;
-			t.shitBullet.AddComponent<CircleCollider2D>().isTrigger = true;
-			t.shitBullet.AddComponent<Animator>();
-			t.shitBullet.AddComponent<ZombieBulletTrainingControl>();
-			t.listImageSkill = new GameObject[15];
-			t.listTextPaintedSkill = new string[18];
+			Enemies(t);
 		});
 		Engine.Step();
 		training.HideStartBoard();
@@ -145,5 +150,26 @@ public class TrainingTests : BattleScene {
 		Engine.Run(15);
 		Assert.False(enemy.isFreezing);
 		Assert.Equal(1, enemy.GetComponent<Animator>().speed);
+	}
+
+	[Fact]
+	public void TheCactusKnocksAnEnemyBulletAwayAndKeepsItsHitbox() {
+		CanvasTrainingStageControl training = Training(5, 5, t => {
+			Enemies(t);
+			GameObject hitbox = Make("CactusHit", t.listPlant[5].transform);
+			hitbox.transform.localPosition = new Vector3(2, 0, 0);
+			hitbox.AddComponent<BoxCollider2D>().size = new Vector2(1, 4);
+			hitbox.GetComponent<BoxCollider2D>().isTrigger = true;
+			CactusDamageControl cactus = hitbox.AddComponent<CactusDamageControl>();
+			cactus.smoke = Engine.Prefab(Make("Smoke"));
+			cactus.bloodZombie = Engine.Prefab(Make("Blood"));
+		});
+		Engine.Step();
+		training.HideStartBoard();
+		Assert.True(Engine.RunUntil(() => GameObject.Find("Smoke(Clone)") != null, 10), "an enemy bullet reaches the cactus");
+		ZombieBulletTrainingControl bullet = System.Array.Find(Object.FindObjectsOfType<ZombieBulletTrainingControl>(), b => !b.GetComponent<CircleCollider2D>().enabled);
+		Engine.Run(1);
+		Assert.False(bullet, "the knocked bullet is gone");
+		Assert.NotNull(GameObject.Find("CactusHit"));
 	}
 }
