@@ -29,7 +29,7 @@ public class AddKnockControl : MonoBehaviour
                 other.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
                 other.GetComponent<Rigidbody2D>().AddForce(new Vector2(100, 50));
                 other.GetComponent<CircleCollider2D>().enabled = false;
-                Destroy(gameObject, 0.6f);
+                Destroy(other.gameObject, 0.6f);
             }
         }
     }

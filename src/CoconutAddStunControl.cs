@@ -6,9 +6,13 @@ using UnityEngine.UI;
 /// once.
 /// </summary>
 public class CoconutAddStunControl : MonoBehaviour {
+	bool stunned;
+
 	void OnTriggerEnter2D(Collider2D other) {
 
-		if (other.CompareTag("Zombie")) {
+		// Destroy waits for the frame's end, so stunned keeps a second zombie in the same step out.
+		if (other.CompareTag("Zombie") && !stunned) {
+			stunned = true;
 			other.GetComponentInParent<ZombiesControl>().SendMessage ("ApplyStun", SendMessageOptions.RequireReceiver);
 			Destroy (gameObject);
 		}

@@ -558,8 +558,8 @@ public class ZombiesControl : MonoBehaviour
         {
             canvas.GetComponent<AudioSource>().PlayOneShot(canvas.GetComponent<CanvasControl>().listAudioZombie[2], 1.0f);
         }
-        // Unlike slow and stun, ResetIce has no pending-call check, so an earlier freeze's timer
-        // can end a later one early.
+        // A new freeze drops the earlier freeze's timer, so the ice lasts 15 s from the latest one.
+        CancelInvoke("ResetIce");
         Invoke("ResetIce", 15.0f);
     }
 
@@ -620,6 +620,7 @@ public class ZombiesControl : MonoBehaviour
         // Heals a tenth of max health, capped at max.
         curHealth += maxHealth / 10;
         curHealth = Mathf.Min(curHealth, maxHealth);
+        healthBar.GetComponent<Image>().fillAmount = (Mathf.Max(0,curAccessHealth)+curHealth)/(maxAccessHealth+maxHealth);
         canvas.GetComponent<AudioSource>().PlayOneShot(canvas.GetComponent<CanvasControl>().listAudioZombie[12], 1.0f);
     }
 

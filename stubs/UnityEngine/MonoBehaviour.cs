@@ -18,6 +18,7 @@ namespace UnityEngine {
 		public void Invoke(string methodName, float time) { Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, due = Time.time + time }); }
 		public bool IsInvoking(string methodName) { return Engine.invokes.Exists(i => i.target == this && i.method == methodName); }
 		public void CancelInvoke() { Engine.invokes.RemoveAll(i => ReferenceEquals(i.target, this)); }
+		public void CancelInvoke(string methodName) { Engine.invokes.RemoveAll(i => ReferenceEquals(i.target, this) && i.method == methodName); }
 
 		/// <summary>Runs the routine up to its first yield now, the rest over the frames to come.</summary>
 		public Coroutine StartCoroutine(IEnumerator routine) {
