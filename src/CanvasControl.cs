@@ -72,8 +72,8 @@ public class CanvasControl : MonoBehaviour {
 
 	private AudioSource au;
 	public AudioClip soundTrack;
-	public AudioClip[] listAudioControl = new AudioClip[2];
-	public AudioClip[] listAudioZombie = new AudioClip[10];
+	public AudioClip[] listAudioControl = new AudioClip[14];
+	public AudioClip[] listAudioZombie = new AudioClip[13];
 
 	public GameObject[] listTargetTutorial = new GameObject[10];
 	public GameObject tutorial;

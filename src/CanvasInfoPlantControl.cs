@@ -90,7 +90,7 @@ public class CanvasInfoPlantControl : MonoBehaviour {
 	public string effectString;//là chuỗi hiển thị loại hiệu ứng tấn công
 	//các đối tượng trong phần hướng dẫn choi lại hay tiếp tục
 	public GameObject tutorialBoard,tutorial,guide,mainPanel;
-	public GameObject[] listTargetTutorial = new GameObject[3];//danh sách các đối tượng
+	public GameObject[] listTargetTutorial = new GameObject[4];//danh sách các đối tượng
 
 	public Text titleHead;//đối tượng tiêu đề
 	public Button changeInfo;//đối tượng hiển thị để đổi qua hay lại giữa thông tin cây và zombie

@@ -108,14 +108,14 @@ public class CanvasTrainingStageControl : MonoBehaviour
 		1000,1500,1500,1500,2500};
 	public	Image imageSkillA;
 	public Image imageSkillB;
-	public GameObject[] listImageSkill = new GameObject[10];
+	public GameObject[] listImageSkill = new GameObject[15];
 	public	Text textSkill;
 	private int kindSkill;
 	public	Button buttonSkill;
 	public	bool isCooldownSkill;
 	public	GameObject panelSkill;
 	public	GameObject textPaintedSkill;
-	public	string[] listTextPaintedSkill = new string[8];
+	public	string[] listTextPaintedSkill = new string[19];
 	int timeDelaySkill;
 	public	GameObject	quitBoard;
 	public	GameObject	menuBoard;
@@ -130,7 +130,7 @@ public class CanvasTrainingStageControl : MonoBehaviour
 	AudioSource au;
 	public	AudioClip soundTrack;
 	public AudioClip[] listAudio = new AudioClip[5];	//0: audioClick, 1: audioPaint, 2: audioError, 3: audioNumbers , 4: audioEnd
-	public AudioClip[] listAudioObject = new AudioClip[7];
+	public AudioClip[] listAudioObject = new AudioClip[14];
 
 	private bool attackBound;
 	public GameObject angleShotBoard;

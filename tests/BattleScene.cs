@@ -170,7 +170,6 @@ public class BattleScene : World {
 		Fill(lose);
 		lose.loseBoard.SetActive(false);
 		canvas.groupPot = group;
-		canvas.listAudioControl = new AudioClip[14];
 		canvas.maxWater = 50;
 		canvas.curWater = 50;
 		for (int i = 0; i < 37; i++) canvas.listAward.Add(1);

@@ -44,7 +44,6 @@ public class TrainingTests : BattleScene {
 		training.listShootBar[0].tag = "Player";
 		training.listShootBar[0].SetActive(false);
 		training.textPaintedSkill = Engine.Prefab(Element("Painted"));
-		training.listAudioObject = new AudioClip[14];
 		training.startBoard = Make("StartBoard", canvasObject.transform);
 		training.startBoard.AddComponent<Animation>();
 		if (stageObjects != null) stageObjects(training);
@@ -124,8 +123,6 @@ public class TrainingTests : BattleScene {
 		t.shitBullet.AddComponent<CircleCollider2D>().isTrigger = true;
 		t.shitBullet.AddComponent<Animator>();
 		t.shitBullet.AddComponent<ZombieBulletTrainingControl>();
-		t.listImageSkill = new GameObject[15];
-		t.listTextPaintedSkill = new string[18];
 	}
 
 	[Fact]
