@@ -763,7 +763,7 @@ public class CanvasControl : MonoBehaviour {
 		int[] listCanNotShuffled = new int[4];
 		//0 is a default value, it will set 1 to 4 depending on the stage
 		int numPlantCanShuffled = 0;
-		//don't shuffle more than the plants chosen
+		//don't shuffle if more than slot unlock
 		int numEqualSlotPlantUnlock = 0;
 		//get the number of card choosing to pass this problem
 		int numPlantChosed = 0;
@@ -794,11 +794,11 @@ public class CanvasControl : MonoBehaviour {
 			}
 		}
 		//random them until they don't same each other
-		if (numPlantChosed >= numPlantCanShuffled + numEqualSlotPlantUnlock) {
+		if (Global.GetComponent<GlobalControl> ().slotUnlock >= numPlantCanShuffled + numEqualSlotPlantUnlock) {
 			numPlantCanShuffled = numPlantCanShuffled;
 		} else {
 			//not equal is to pass the better value to rand function
-			numPlantCanShuffled = numPlantChosed - numEqualSlotPlantUnlock;
+			numPlantCanShuffled = Global.GetComponent<GlobalControl> ().slotUnlock - numEqualSlotPlantUnlock;
 		}
 		//limit 4 and re random them to keep value is high
 		for (int w = 0; w < numPlantCanShuffled; w++) {

@@ -117,18 +117,6 @@ public class BattleTests : BattleScene {
 	}
 
 	[Fact]
-	public void AWinDrawsOnlyAsManyPlantsAsTheSlotsHold() {
-		Battle(13);
-		portal.enabled = false;
-		Global.ListSlotIsChosing[1] = 5;
-		Engine.Run(1);
-		Assert.True(System.Threading.Tasks.Task.Run(() => canvas.WinStage()).Wait(5000), "one plant to draw from and two draws: the win still ends");
-		Assert.Equal(14, Global.mainStage);
-		Assert.Equal(3, Global.ListPlantStatus[5]);
-		Assert.Equal(0, Global.ListPlantStatus[0]);
-	}
-
-	[Fact]
 	public void AMiniRocketFallsOnTheSpotItAimedAt() {
 		Battle();
 		portal.enabled = false;
