@@ -695,14 +695,8 @@ public class CanvasGardenControl : MonoBehaviour
             //
             if (locationRandom < x)
             {
-                global.GetComponent<GlobalControl>().ListStarPlantGarden[chosenPot.GetComponent<PotGardenControl>().IDPot]++;
-                StartCoroutine(PlantGrowUp(chosenPot.GetComponent<PotGardenControl>().IDPot));
-                // As with the drug, a star above the plant's best raises that best and shows it.
-                if (global.GetComponent<GlobalControl>().ListStarPlantGarden[chosenPot.GetComponent<PotGardenControl>().IDPot] > global.GetComponent<GlobalControl>().ListStarOfPlant[chosenPot.GetComponentInChildren<PlantsControl>().IDPlant])
-                {
-                    global.GetComponent<GlobalControl>().ListStarOfPlant[chosenPot.GetComponentInChildren<PlantsControl>().IDPlant]++;
-                    OpenStarBoard(chosenPot.GetComponentInChildren<PlantsControl>().IDPlant);
-                }
+                // The star rises as with the drug, which also raises the plant's best star and shows it.
+                DelayUpStar();
             }
             // The watering state turns on after 0.7 seconds and lasts 1.5 seconds.
             Invoke("BoolWaterTrue", 0.7f);
